@@ -152,7 +152,7 @@ namespace livewall
             notificationMenu = new ContextMenu(this.InitializeMenu() );    
             ((ISupportInitialize)vmenu).EndInit();
             notifyIcon.DoubleClick += new EventHandler(this.IconDoubleClick);
-            notifyIcon.Click += new EventHandler(this.IconClick);
+            notifyIcon.MouseClick += new MouseEventHandler(this.IconClick);
             notifyIcon.Icon = Properties.Resources.mainIcon;
 
             notificationMenu.Popup += new EventHandler(MenuPopup);
@@ -629,7 +629,7 @@ namespace livewall
         /// </summary>
         private void IconClick(object sender, EventArgs e)
         {
-            // A NotifyIcon click delivers MouseEventArgs; only the left button starts the
+            // MouseClick delivers MouseEventArgs on every runtime; only the left button starts the
             // single/double click timer.
             MouseEventArgs me = (MouseEventArgs)e;
             if (me.Button == MouseButtons.Left)

@@ -86,7 +86,7 @@ namespace livewall
 
         public string GetNextWallpaper(bool wide)
         {
-            if (values["NextWallpapers"] == "random")
+            if (values["NextWallpaper"] != "1")
                 return GetRandomWallpaper(wide);
             else
                 return GetNextImage(wide);
@@ -99,8 +99,8 @@ namespace livewall
                 return "";
 
 
-            // At most 20 draws are made to find a file that exists on disk; after that the last
-            // drawn path is returned even if it is missing.
+            // At most 20 draws are made to find a file that exists on disk; after that the result
+            // is "".
             int acount = 20;
             int index;
             Set current_set = null; 
@@ -150,6 +150,8 @@ namespace livewall
                 acount -= 1;
             } while (acount != 0 && !System.IO.File.Exists(result));
 
+            if (!System.IO.File.Exists(result))
+                result = "";
             currentWallpaper = result;
             return result;
         }
@@ -184,6 +186,9 @@ namespace livewall
                     currentWallpaper = ""; 
                     break;
                 }
+                // With no stored path, the first image is where the walk would come back to.
+                if (cwall == "")
+                    cwall = currentWallpaper;
                 
             } while (!System.IO.File.Exists(currentWallpaper));
             return currentWallpaper;

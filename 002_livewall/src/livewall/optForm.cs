@@ -313,6 +313,7 @@ namespace livewall
 			SetupReadonly(set.ReadOnly);
 			SetupSetTools(set);
 			Set.Current = set;
+			values["CurrentSet"] = set.ID.ToString();
 			albumPathLabel.Visible = false;
 			pathLabel.Visible = false;
 			albumNameLabel.Text = set.Name;

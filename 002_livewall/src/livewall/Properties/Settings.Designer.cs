@@ -51,5 +51,14 @@ namespace livewall.Properties {
                 return ((string)(this["wallpapersConnectionString1"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8765/")]
+        public string siteURL {
+            get {
+                return ((string)(this["siteURL"]));
+            }
+        }
     }
 }

@@ -195,6 +195,7 @@ namespace livewall.Sets
         public override void Add(Set set)
         {
             base.Add(set);
+            Renumerate();
             UpdateMenu();
         }
 
@@ -232,6 +233,7 @@ namespace livewall.Sets
             {
                 Set set = (sender as System.Windows.Forms.MenuItem).Tag as Set;
                 Set.Current = set;
+                Services.Get<IValues>()["CurrentSet"] = set.ID.ToString();
                 System.Windows.Forms.MenuItem item = sender as System.Windows.Forms.MenuItem;
                 System.Windows.Forms.Menu p = item.Parent as System.Windows.Forms.Menu;
                 // Clearing every sibling first leaves only the clicked item checked.

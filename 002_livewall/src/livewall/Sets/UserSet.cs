@@ -140,7 +140,7 @@ namespace livewall.Sets
                 image = (WallpapersDataset.ImageRow)this.viewPath[i].Row;
             }
 
-            int index =SetItemsView.Find(image.id);
+            int index = image == null ? -1 : SetItemsView.Find(image.id);
 
             WallpapersDataset.SetItemRow setItem = null;
 
