@@ -1,14 +1,32 @@
+using System;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
+using System.Runtime.InteropServices;
+using livewall;
+using livewall.GlobalValues;
 
 namespace Tests
 {
     static class TestSupport
     {
         // The repository root, from tests/bin/<configuration>/net48.
-        public static readonly string Root = Path.GetFullPath(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+        public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+        public static readonly string Temp = Path.Combine(Path.GetTempPath(), "livewall-tests-" + Process.GetCurrentProcess().Id);
 
         static bool registryMade;
+
+        static TestSupport()
+        {
+            // Before anything reads them: the program's folders go to a temporary folder.
+            Directory.CreateDirectory(Temp);
+            Globals.AppFolder = Path.Combine(Temp, "app");
+            Globals.PicFolder = Path.Combine(Temp, "pictures");
+            Directory.CreateDirectory(Globals.AppFolder);
+            Directory.CreateDirectory(Globals.PicFolder);
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures));
+        }
 
         // Runs the stand-in that makes the registry keys Windows always has.
         public static void MakeWindowsRegistry()
@@ -17,6 +35,62 @@ namespace Tests
             var p = Process.Start(new ProcessStartInfo("bash", Path.Combine(Root, "stubs", "registry.sh")) { UseShellExecute = false });
             p.WaitForExit();
             registryMade = true;
+        }
+
+        // A new database file and registry key, wired by Services as the program does.
+        public static Database Fresh()
+        {
+            MakeWindowsRegistry();
+            string name = Guid.NewGuid().ToString("N");
+            Globals.DatabasePath = Path.Combine(Temp, name + ".db");
+            Globals.RegistryPath = "Software\\livewall-test\\" + name;
+            Services.Initialize();
+            var database = Services.Get<Database>();
+            // Clears the id counters that an earlier database left.
+            database.ImmediateUpdate();
+            Services.Get<livewall.Sets.SetGroups>().FastInit();
+            livewall.Sets.Set.Current = livewall.Sets.Set.Main;
+            return database;
+        }
+
+        public static string Picture(string name, int width, int height, Color color)
+        {
+            string path = Path.Combine(Temp, name);
+            using (var bmp = new Bitmap(width, height))
+            {
+                using (var g = Graphics.FromImage(bmp))
+                    g.Clear(color);
+                bmp.Save(path, ImageFormat.Png);
+            }
+            return path;
+        }
+
+        [DllImport("libc")] static extern int dup(int fd);
+        [DllImport("libc")] static extern int dup2(int fd, int fd2);
+        [DllImport("libc")] static extern int fflush(IntPtr stream);
+        [DllImport("libc")] static extern int open(string path, int flags, int mode);
+        [DllImport("libc")] static extern int close(int fd);
+
+        // What native code (the Windows stand-ins) prints while the action runs.
+        public static string NativeOutput(Action action)
+        {
+            string file = Path.Combine(Temp, Guid.NewGuid().ToString("N") + ".out");
+            int fd = open(file, 0x241, 420);
+            fflush(IntPtr.Zero);
+            int saved = dup(1);
+            dup2(fd, 1);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                fflush(IntPtr.Zero);
+                dup2(saved, 1);
+                close(saved);
+                close(fd);
+            }
+            return File.ReadAllText(file);
         }
     }
 }
