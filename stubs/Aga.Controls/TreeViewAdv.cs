@@ -197,6 +197,7 @@ namespace Aga.Controls.Tree
         {
             DropPosition.Node = GetNodeAt(PointToClient(new Point(e.X, e.Y)));
             base.OnDragDrop(e);
+            Invalidate();
         }
 
         /// <summary>

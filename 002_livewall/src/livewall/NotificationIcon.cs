@@ -65,7 +65,7 @@ namespace livewall
         MenuItem albums;
 
         /// <summary>
-        /// Named mutexes used as signals between processes: another process that creates one tells
+        /// Named signals between processes: another process that creates one tells
         /// the running instance to exit or to show its collections tab.
         /// </summary>
         private static string _exitMutex = "LoveKills" + Globals.AppName;
@@ -261,10 +261,10 @@ namespace livewall
         void loveKillsTimer_Tick(object sender, EventArgs e)
         {
             // OpenExisting throws when no such mutex exists, so a null here means no signal.
-            Mutex mutex = null;
+            NamedSignal mutex = null;
             try
             {
-                mutex = Mutex.OpenExisting(_exitMutex);
+                mutex = NamedSignal.OpenExisting(_exitMutex);
             }
             catch (Exception)
             {
@@ -278,7 +278,7 @@ namespace livewall
 
             try
             {
-                mutex = Mutex.OpenExisting(_showMutex);
+                mutex = NamedSignal.OpenExisting(_showMutex);
             }
             catch (Exception)
             {
@@ -354,7 +354,7 @@ namespace livewall
                         init = false;
                         // The exit mutex lives only as long as this process. The 200 ms sleep
                         // keeps it alive across at least one 100 ms poll of the running instance.
-                        var mutex = new Mutex(true, _exitMutex);
+                        var mutex = new NamedSignal(true, _exitMutex);
                         System.Threading.Thread.Sleep(200);
                     }
                 }
@@ -368,7 +368,7 @@ namespace livewall
 
                 // configOk is false when another process already created the AppName mutex, which
                 // means an instance is running.
-                using (Mutex mutex = new Mutex(true, Globals.AppName, out configOk))
+                using (NamedSignal mutex = new NamedSignal(true, Globals.AppName, out configOk))
                 {
                     if (configOk)
                     {
@@ -393,7 +393,7 @@ namespace livewall
                     {
                         // Another instance is already running;
                         // signal it to show its options window.
-                        new Mutex(true, _showMutex);
+                        new NamedSignal(true, _showMutex);
                         // 300 ms keeps the show mutex alive across several 100 ms polls of the
                         // running instance.
                         System.Threading.Thread.Sleep(300);

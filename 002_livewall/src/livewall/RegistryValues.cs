@@ -15,6 +15,12 @@ namespace livewall
         private string registryPath;
         private Dictionary<string, string> values = new Dictionary<string, string>();
 
+        /// <summary>
+        /// The names set since the last store: only they are written, so a value that other code
+        /// keeps under the same key (such as firstRun) is left as it is.
+        /// </summary>
+        private HashSet<string> changed = new HashSet<string>();
+
         private static Dictionary<string, string> defaults = new Dictionary<string, string>()
         {
             { "BackColor", Color.Black.ToArgb().ToString() },
@@ -38,7 +44,11 @@ namespace livewall
                     return value;
                 return "";
             }
-            set { values[name] = value ?? ""; }
+            set
+            {
+                values[name] = value ?? "";
+                changed.Add(name);
+            }
         }
 
         public bool ValueExists(string name)
@@ -50,9 +60,10 @@ namespace livewall
         {
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(registryPath))
             {
-                foreach (var pair in values)
-                    key.SetValue(pair.Key, pair.Value);
+                foreach (var name in changed)
+                    key.SetValue(name, values[name]);
             }
+            changed.Clear();
         }
 
         public void Initialize()

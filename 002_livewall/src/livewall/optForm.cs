@@ -205,13 +205,14 @@ namespace livewall
 		{
 			// Clearing the cached item in either list makes RetrieveVirtualItem rebuild it with
 			// the finished preview on the next refresh.
+			// A cache is null until its list is shown and after the window closes.
 			int pos = Set.Current.IndexOf((WallpapersDataset.ImageRow)e.Row);
-			if (pos >= 0)
+			if (pos >= 0 && itemCache != null)
 			{
 				itemCache[pos] = null;
 			}
 			pos = logons.IndexOf((WallpapersDataset.ImageRow)e.Row);
-			if (pos >= 0)
+			if (pos >= 0 && itemCacheLogons != null)
 			{
 				itemCacheLogons[pos] = null;
 			}

@@ -65,7 +65,8 @@ namespace livewall.DesktopManager
         /// </summary>
         public void SetRandomWallpaper()
         {
-            var random = Services.Get<IRandomImage>();
+            // The instance whose recent list is stored at exit.
+            var random = Services.Get<RandomImage>();
             if (Placement == PlaceType.Wide)
             {
                 string path = random.GetNextWallpaper(true);

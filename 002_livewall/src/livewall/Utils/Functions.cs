@@ -11,7 +11,11 @@ namespace livewall.Utils
         {
             try
             {
-                Process.Start(url);
+                // Mono opens no address through the shell: it asks the desktop's opener.
+                if (Type.GetType("Mono.Runtime") != null)
+                    Process.Start("xdg-open", url);
+                else
+                    Process.Start(url);
             }
             catch (Exception)
             {
