@@ -21,6 +21,7 @@ namespace Tests
         {
             // Before anything reads them: the program's folders go to a temporary folder.
             Directory.CreateDirectory(Temp);
+            Globals.AppName = "livewall-test";
             Globals.AppFolder = Path.Combine(Temp, "app");
             Globals.PicFolder = Path.Combine(Temp, "pictures");
             Directory.CreateDirectory(Globals.AppFolder);

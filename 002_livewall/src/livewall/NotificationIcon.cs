@@ -605,9 +605,9 @@ namespace livewall
             // next start.
             values["RecentImages"] = randomImage.GetRecentList();
 
-            // Pending updates are waited for before Vacuum runs; values are stored last, just
-            // before the message loop ends.
-            database.Update();
+            // The save waits for one already running and then writes everything, so nothing is
+            // lost before Vacuum runs; values are stored last, just before the message loop ends.
+            database.ImmediateUpdate();
             database.WaitUpdateComplete();
             database.Vacuum();
 
