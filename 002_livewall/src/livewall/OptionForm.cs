@@ -20,11 +20,6 @@ namespace livewall
             Bind<optForm>().ToSelf();
         }
 
-        internal static optForm Form
-        {
-            get { return form; }
-        }
-
         /// <summary>
         /// Opens the options window on the page, or brings the open one up on it.
         /// </summary>

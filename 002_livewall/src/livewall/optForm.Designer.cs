@@ -95,6 +95,7 @@ namespace livewall
 			this.logonsView = new System.Windows.Forms.ListView();
 			this.buttonLogonApply = new System.Windows.Forms.Button();
 			this.buttonLogonDefault = new System.Windows.Forms.Button();
+			this.buttonLogonCancel = new System.Windows.Forms.Button();
 			this.tabOptions = new System.Windows.Forms.TabPage();
 			this.groupBox5 = new System.Windows.Forms.GroupBox();
 			this.label11 = new System.Windows.Forms.Label();
@@ -921,6 +922,7 @@ namespace livewall
 			this.tabLogon.Controls.Add(this.groupBox6);
 			this.tabLogon.Controls.Add(this.buttonLogonApply);
 			this.tabLogon.Controls.Add(this.buttonLogonDefault);
+			this.tabLogon.Controls.Add(this.buttonLogonCancel);
 			this.tabLogon.Font = null;
 			this.tabLogon.Name = "tabLogon";
 			this.tabLogon.Tag = "3";
@@ -994,6 +996,13 @@ namespace livewall
 			this.buttonLogonDefault.Name = "buttonLogonDefault";
 			this.buttonLogonDefault.UseVisualStyleBackColor = true;
 			this.buttonLogonDefault.Click += new System.EventHandler(this.buttonLogonDefault_Click);
+			// 
+			// buttonLogonCancel
+			// 
+			resources.ApplyResources(this.buttonLogonCancel, "buttonLogonCancel");
+			this.buttonLogonCancel.Name = "buttonLogonCancel";
+			this.buttonLogonCancel.UseVisualStyleBackColor = true;
+			this.buttonLogonCancel.Click += new System.EventHandler(this.buttonLogonCancel_Click);
 			// 
 			// tabOptions
 			// 
@@ -1593,6 +1602,7 @@ namespace livewall
 		private System.Windows.Forms.TabPage tabLogon;
 		private System.Windows.Forms.Button buttonLogonApply;
 		private System.Windows.Forms.Button buttonLogonDefault;
+		private System.Windows.Forms.Button buttonLogonCancel;
 		private System.Windows.Forms.ImageList previewIconsLogon;
 		private System.Windows.Forms.GroupBox groupBox6;
 		private System.Windows.Forms.ListView logonsView;

@@ -474,6 +474,9 @@ namespace livewall
             try
             {
                 this.listView.VirtualListSize = Set.Current.Count;
+                // Mono keeps the old scroll offset past a shorter list; the top is shown again.
+                if (Set.Current.Count > 0)
+                    this.listView.EnsureVisible(0);
             }
             catch { }
 			listView.Refresh();
