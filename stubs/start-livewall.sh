@@ -11,10 +11,12 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/8765) 2>/dev/null; then
 fi
 if [ -z "$DISPLAY" ]; then
   export DISPLAY=:${LIVEWALL_DISPLAY:-5}
-  Xvfb "$DISPLAY" -screen 0 1024x768x24 >/dev/null 2>&1 &
-  sleep 1
-  trayer --edge top --align left --widthtype pixel --width 100 --height 24 >/dev/null 2>&1 &
-  sleep 1
+  if [ ! -e "/tmp/.X11-unix/X${DISPLAY#:}" ]; then
+    Xvfb "$DISPLAY" -screen 0 1024x768x24 >/dev/null 2>&1 &
+    sleep 1
+    trayer --edge top --align left --widthtype pixel --width 100 --height 24 >/dev/null 2>&1 &
+    sleep 1
+  fi
 fi
 cd 002_livewall/src/livewall/bin/Debug/net48
 exec mono livewall.exe "$@"
