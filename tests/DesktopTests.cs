@@ -13,16 +13,6 @@ namespace Tests
 {
     public class DesktopTests : IDisposable
     {
-        class Recorder : ISetSystemParametersInfo
-        {
-            public List<string> Calls = new List<string>();
-            public int SystemParametersInfo_(int uAction, int uParam, string lpvParam, int fuWinIni)
-            {
-                Calls.Add(uAction + " " + lpvParam);
-                return 1;
-            }
-        }
-
         Database db = TestSupport.Fresh();
         IValues values = Services.Get<IValues>();
         Desktop desktop = Services.Get<Desktop>();

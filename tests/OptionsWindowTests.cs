@@ -19,12 +19,6 @@ namespace Tests
 {
     public class OptionsWindowTests : IDisposable
     {
-        class Recorder : ISetSystemParametersInfo
-        {
-            public int Calls;
-            public int SystemParametersInfo_(int uAction, int uParam, string lpvParam, int fuWinIni) { Calls++; return 1; }
-        }
-
         Database db = TestSupport.Fresh();
         IValues values = Services.Get<IValues>();
         Recorder recorder = new Recorder();
@@ -205,7 +199,7 @@ namespace Tests
             Assert.True(wideItem.Available || wideItem.Visible);
             Handler("menuItemSetupWide_Click");
             Handler("menuItemSetup_Click");
-            Assert.Equal(2, recorder.Calls);
+            Assert.Equal(2, recorder.Calls.Count);
             answers.Enqueue(Click("OK"));
             Handler("menuItemInform_Click");
             Assert.Equal(new[] { "About the picture" }, dialogs.ToArray());
@@ -219,7 +213,7 @@ namespace Tests
             File.Delete(small);
             answers.Enqueue(Click("OK"));
             Handler("menuItemSetup_Click");
-            Assert.Equal(2, recorder.Calls);
+            Assert.Equal(2, recorder.Calls.Count);
         }
 
         [Fact]
@@ -304,7 +298,7 @@ namespace Tests
             Set.Main.Add(TestSupport.Picture("apply.png", 20, 20, Color.Red));
             values["CurrentWallpaper"] = Set.Main.Get(0).path;
             Handler("applyButton_Click");
-            Assert.Equal(1, recorder.Calls);
+            Assert.Equal(1, recorder.Calls.Count);
             Assert.False(Get<Button>("applyButton").Enabled);
             form.Close();
 
@@ -320,29 +314,17 @@ namespace Tests
         [Fact]
         public void CollectionLinkToAPictureIsDownloadedIntoTheCatalogue()
         {
-            var listener = new HttpListener();
-            int port = 19000 + new Random().Next(1000);
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
             var picture = File.ReadAllBytes(TestSupport.Picture("site.png", 30, 20, Color.Red));
-            new Thread(() =>
-            {
-                try
-                {
-                    var context = listener.GetContext();
-                    context.Response.OutputStream.Write(picture, 0, picture.Length);
-                    context.Response.Close();
-                }
-                catch (Exception) { }
-            }) { IsBackground = true }.Start();
+            string url;
+            var listener = TestSupport.Serve(() => picture, out url);
             string name = "download-" + Guid.NewGuid().ToString("N") + ".png";
             Open(livewall.TabPage.tabWallpapers);
             try
             {
-                var page = new ExtendedWebBrowser2.BrowserExtendedNavigatingEventArgs(new Uri("http://127.0.0.1:" + port + "/page.html"));
+                var page = new ExtendedWebBrowser2.BrowserExtendedNavigatingEventArgs(new Uri(url + "page.html"));
                 Call("browser_StartNewWindow", null, page);
                 Assert.False(page.Cancel);
-                var link = new ExtendedWebBrowser2.BrowserExtendedNavigatingEventArgs(new Uri("http://127.0.0.1:" + port + "/wallpapers/" + name));
+                var link = new ExtendedWebBrowser2.BrowserExtendedNavigatingEventArgs(new Uri(url + "wallpapers/" + name));
                 answers.Enqueue(Click("Yes"));
                 Call("browser_StartNewWindow", null, link);
                 Assert.True(link.Cancel);

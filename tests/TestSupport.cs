@@ -4,11 +4,26 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Collections.Generic;
+using System.Net;
+using System.Threading;
 using livewall;
+using livewall.DesktopManager;
 using livewall.GlobalValues;
 
 namespace Tests
 {
+    // Takes the place of user32's SystemParametersInfo in Wallpaper.API and keeps the calls.
+    class Recorder : ISetSystemParametersInfo
+    {
+        public List<string> Calls = new List<string>();
+        public int SystemParametersInfo_(int uAction, int uParam, string lpvParam, int fuWinIni)
+        {
+            Calls.Add(uAction + " " + lpvParam);
+            return 1;
+        }
+    }
+
     static class TestSupport
     {
         // The repository root, from tests/bin/<configuration>/net48.
@@ -64,6 +79,31 @@ namespace Tests
                 bmp.Save(path, ImageFormat.Png);
             }
             return path;
+        }
+
+        // A web server on 127.0.0.1 answering every request with what answer gives then.
+        public static HttpListener Serve(Func<byte[]> answer, out string url)
+        {
+            var listener = new HttpListener();
+            int port = 18000 + new Random().Next(2000);
+            url = "http://127.0.0.1:" + port + "/";
+            listener.Prefixes.Add(url);
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        var context = listener.GetContext();
+                        var bytes = answer();
+                        context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                        context.Response.Close();
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            return listener;
         }
 
         [DllImport("libc")] static extern int dup(int fd);

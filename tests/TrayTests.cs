@@ -17,12 +17,6 @@ namespace Tests
 {
     public class TrayTests : IDisposable
     {
-        class Recorder : ISetSystemParametersInfo
-        {
-            public int Calls;
-            public int SystemParametersInfo_(int uAction, int uParam, string lpvParam, int fuWinIni) { Calls++; return 1; }
-        }
-
         Recorder recorder = new Recorder();
         NotificationIcon icon;
 
@@ -80,7 +74,7 @@ namespace Tests
             string moved = Path.Combine(Globals.PicFolder, name);
             Assert.True(File.Exists(moved));
             Assert.NotNull(Set.Main.Get(moved));
-            Assert.Equal(1, recorder.Calls);
+            Assert.Equal(1, recorder.Calls.Count);
             using (var key = Registry.CurrentUser.OpenSubKey(Globals.RegistryPath))
                 Assert.Equal("false", key.GetValue("firstRun"));
             var menu = Field<ContextMenu>(icon, "notificationMenu");
@@ -132,29 +126,11 @@ namespace Tests
         [Fact]
         public void UpdatesAreOfferedOnlyForANewerVersion()
         {
-            var listener = new HttpListener();
-            int port = 18000 + new Random().Next(1000);
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
-            string version = "9.0.0.0";
-            var server = new Thread(() =>
-            {
-                try
-                {
-                    while (true)
-                    {
-                        var context = listener.GetContext();
-                        var bytes = System.Text.Encoding.ASCII.GetBytes(version);
-                        context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                        context.Response.Close();
-                    }
-                }
-                catch (Exception) { }
-            }) { IsBackground = true };
-            server.Start();
+            string version = "9.0.0.0", url;
+            var listener = TestSupport.Serve(() => System.Text.Encoding.ASCII.GetBytes(version), out url);
             try
             {
-                var site = new Site("http://127.0.0.1:" + port + "/version.txt");
+                var site = new Site(url + "version.txt");
                 Assert.False(site.UpdateInfoReceived());
                 site.RequestUpdates(true);
                 Assert.True(site.UpdateInfoReceived() && site.hasUpdates());
