@@ -112,9 +112,7 @@ namespace livewall.DesktopManager
         {
             if (!File.Exists(path) || index < 0 || index >= Screen.AllScreens.Length)
                 return false;
-            Bitmap desktop = Wallpaper.LoadWallpaper();
-            if (desktop == null || desktop.Size != Bounds.Size)
-                desktop = NewDesktop();
+            Bitmap desktop = ShownDesktop();
             Bitmap picture = GraphicUtils.LoadBitmap(path);
             if (picture == null)
                 return false;
@@ -149,9 +147,7 @@ namespace livewall.DesktopManager
             Image photo = Frame().FramePhoto(path);
             if (photo == null)
                 return;
-            Bitmap desktop = Wallpaper.LoadWallpaper();
-            if (desktop == null || desktop.Size != Bounds.Size)
-                desktop = NewDesktop();
+            Bitmap desktop = ShownDesktop();
             using (Graphics g = Graphics.FromImage(desktop))
                 g.DrawImage(photo, rnd.Next(Math.Max(1, desktop.Width - photo.Width)), rnd.Next(Math.Max(1, desktop.Height - photo.Height)));
             photo.Dispose();
@@ -184,6 +180,15 @@ namespace livewall.DesktopManager
             }
             values["LogonPic"] = path;
             return true;
+        }
+
+        /// <summary>
+        /// The picture on the desktop now, or a new one when it is missing or of another size.
+        /// </summary>
+        private Bitmap ShownDesktop()
+        {
+            Bitmap desktop = Wallpaper.LoadWallpaper();
+            return desktop != null && desktop.Size == Bounds.Size ? desktop : NewDesktop();
         }
 
         private Bitmap NewDesktop()
