@@ -110,6 +110,34 @@ namespace Tests
         }
 
         [Fact]
+        public void ClicksShowThePopupAndDoubleClicksChangeTheWallpaperEveryTime()
+        {
+            Start(true);
+            Set.Main.Add(TestSupport.Picture("click.png", 10, 10, Color.Red));
+            int before = recorder.Calls.Count;
+            var notify = Field<NotifyIcon>(icon, "notifyIcon");
+            var notifier = Services.Get<TaskbarNotifier>();
+            // Raises the icon's events in Mono's order, then waits out the click timer: after the
+            // first DoubleClick a click brings MouseUp but no Click or MouseClick.
+            Action<string[]> click = events =>
+            {
+                foreach (var name in events)
+                    typeof(NotifyIcon).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(notify,
+                        new[] { name == "OnDoubleClick" ? EventArgs.Empty : new MouseEventArgs(MouseButtons.Left, 1, 12, 12, 0) });
+                for (var end = DateTime.Now.AddMilliseconds(400); DateTime.Now < end; )
+                    Application.DoEvents();
+            };
+
+            click(new[] { "OnMouseUp", "OnMouseClick", "OnDoubleClick", "OnMouseUp" });
+            click(new[] { "OnMouseUp", "OnDoubleClick", "OnMouseUp" });
+            Assert.Equal(before + 2, recorder.Calls.Count);
+            Assert.False(notifier.Visible);
+            click(new[] { "OnMouseUp" });
+            Assert.True(notifier.Visible);
+            notifier.Hide();
+        }
+
+        [Fact]
         public void ExitStoresTheRecentListTheCatalogueAndTheSettings()
         {
             Start(true);

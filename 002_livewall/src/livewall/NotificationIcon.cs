@@ -152,7 +152,7 @@ namespace livewall
             notificationMenu = new ContextMenu(this.InitializeMenu() );    
             ((ISupportInitialize)vmenu).EndInit();
             notifyIcon.DoubleClick += new EventHandler(this.IconDoubleClick);
-            notifyIcon.MouseClick += new MouseEventHandler(this.IconClick);
+            notifyIcon.MouseUp += new MouseEventHandler(this.IconClick);
             notifyIcon.Icon = Properties.Resources.mainIcon;
 
             notificationMenu.Popup += new EventHandler(MenuPopup);
@@ -629,8 +629,9 @@ namespace livewall
         /// </summary>
         private void IconClick(object sender, EventArgs e)
         {
-            // MouseClick delivers MouseEventArgs on every runtime; only the left button starts the
-            // single/double click timer.
+            // MouseUp delivers MouseEventArgs for every click on every runtime (Mono stops raising
+            // MouseClick after a DoubleClick); only the left button starts the single/double
+            // click timer.
             MouseEventArgs me = (MouseEventArgs)e;
             if (me.Button == MouseButtons.Left)
             {
