@@ -283,6 +283,22 @@ namespace Tests
         }
 
         [Fact]
+        public void PictureAddedAfterTheLogonListWasShownJoinsItNextTime()
+        {
+            Set.Main.Add(TestSupport.Picture("logon-old.png", 20, 10, Color.Red));
+            Open(livewall.TabPage.tabLogon);
+            var logonTab = new TabControlEventArgs(Get<System.Windows.Forms.TabPage>("tabLogon"), 3, TabControlAction.Selected);
+            Call("tabControl1_Selected", null, logonTab);
+            string path = TestSupport.Picture("logon-new.png", 20, 10, Color.Blue);
+            Call("AddFiles", (object)new[] { path });
+            // What the preview generator reports, from its own thread, once the preview is made.
+            Call("OnPreviewGenerated", null, new PreviewGenerator.PreviewEventArgs(Set.Main.Get(path)));
+
+            Call("tabControl1_Selected", null, logonTab);
+            Assert.Equal(2, Get<ListView>("logonsView").VirtualListSize);
+        }
+
+        [Fact]
         public void OptionsAreStoredAndComeBack()
         {
             Open(livewall.TabPage.tabOptions);

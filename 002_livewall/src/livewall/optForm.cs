@@ -205,14 +205,15 @@ namespace livewall
 		{
 			// Clearing the cached item in either list makes RetrieveVirtualItem rebuild it with
 			// the finished preview on the next refresh.
-			// A cache is null until its list is shown and after the window closes.
+			// A cache is null until its list is shown and after the window closes. The logon cache
+			// keeps the size of its list when its tab was shown, so a picture added since lies past it.
 			int pos = Set.Current.IndexOf((WallpapersDataset.ImageRow)e.Row);
 			if (pos >= 0 && itemCache != null)
 			{
 				itemCache[pos] = null;
 			}
 			pos = logons.IndexOf((WallpapersDataset.ImageRow)e.Row);
-			if (pos >= 0 && itemCacheLogons != null)
+			if (pos >= 0 && itemCacheLogons != null && pos < itemCacheLogons.Length)
 			{
 				itemCacheLogons[pos] = null;
 			}
