@@ -63,6 +63,26 @@ namespace Tests
         }
 
         [Fact]
+        public void ANewAlbumDoesNotGetTheItemsOfADeletedOne()
+        {
+            var group = new UserSetGroup(db, db);
+            var old = new UserSet(UserSet.AddNewUserSet(db, db), db, db);
+            group.Add(old);
+            old.Add(Set.Main.Add(TestSupport.Picture("deleted-album1.png", 10, 10, Color.Red)));
+            old.Add(Set.Main.Add(TestSupport.Picture("deleted-album2.png", 10, 10, Color.Blue)));
+            db.ImmediateUpdate();
+            group.Delete(old);
+            db.ImmediateUpdate();
+
+            var fresh = new UserSet(UserSet.AddNewUserSet(db, db), db, db);
+            Assert.Equal(old.ID, fresh.ID);
+            Assert.Equal(0, fresh.Count);
+            var again = new Database(livewall.GlobalValues.Globals.DatabasePath);
+            Assert.Equal(2, again.Images.Count);
+            Assert.Equal(0, again.SetItems.Count);
+        }
+
+        [Fact]
         public void PreviewsUpgradeWritesThumbsToFiles()
         {
             var row = Set.Main.Add(TestSupport.Picture("thumb.png", 40, 30, Color.Green));

@@ -24,6 +24,11 @@ namespace livewall
             Tables.Add(SetItem);
             // No constraint: an item may still point at an image that is gone.
             Relations.Add(new DataRelation("FK_Image_SetItem", Image.idColumn, SetItem.image_idColumn, false));
+            // An album's items go with it, as a relation that cascades deletes takes them, so a new
+            // album that gets its id starts empty. No constraint: items of an album already gone
+            // still load.
+            Relations.Add(new DataRelation("FK_Set_SetItem", Set.idColumn, SetItem.setidColumn, false));
+            Set.RowDeleting += (sender, e) => Array.ForEach(e.Row.GetChildRows("FK_Set_SetItem"), item => item.Delete());
         }
 
         static T Read<T>(DataRow row, DataColumn column)
