@@ -285,17 +285,20 @@ namespace Tests
         [Fact]
         public void PictureAddedAfterTheLogonListWasShownJoinsItNextTime()
         {
-            Set.Main.Add(TestSupport.Picture("logon-old.png", 20, 10, Color.Red));
+            // The logon list is first shown empty, as in a new catalogue.
             Open(livewall.TabPage.tabLogon);
-            var logonTab = new TabControlEventArgs(Get<System.Windows.Forms.TabPage>("tabLogon"), 3, TabControlAction.Selected);
-            Call("tabControl1_Selected", null, logonTab);
+            var tabs = Get<TabControl>("tabControl1");
+            tabs.SelectedIndex = 0;
             string path = TestSupport.Picture("logon-new.png", 20, 10, Color.Blue);
             Call("AddFiles", (object)new[] { path });
             // What the preview generator reports, from its own thread, once the preview is made.
             Call("OnPreviewGenerated", null, new PreviewGenerator.PreviewEventArgs(Set.Main.Get(path)));
 
-            Call("tabControl1_Selected", null, logonTab);
-            Assert.Equal(2, Get<ListView>("logonsView").VirtualListSize);
+            // Shown as a click on the tab shows it, so the list asks for its items.
+            tabs.SelectedTab = Get<System.Windows.Forms.TabPage>("tabLogon");
+            var logonsView = Get<ListView>("logonsView");
+            Assert.Equal(1, logonsView.VirtualListSize);
+            Assert.Equal(path, logonsView.Items[0].Tag);
         }
 
         [Fact]

@@ -724,8 +724,8 @@ namespace livewall
 
 		private void ReloadLogonPreviews()
 		{
-			logonsView.VirtualListSize = logons.Count;
 			itemCacheLogons = new ListViewItem[logons.Count];
+			logonsView.VirtualListSize = logons.Count;
 		}
 
 		private void listView_MouseDoubleClick(object sender, MouseEventArgs e)
