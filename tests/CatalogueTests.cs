@@ -1,7 +1,9 @@
 using System;
+using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using livewall;
 using livewall.Sets;
 using livewall.Utils;
@@ -80,6 +82,36 @@ namespace Tests
             var again = new Database(livewall.GlobalValues.Globals.DatabasePath);
             Assert.Equal(2, again.Images.Count);
             Assert.Equal(0, again.SetItems.Count);
+        }
+
+        [Fact]
+        public void PicturesAndAlbumsAddedWhileASaveRunsKeepDistinctIds()
+        {
+            var a = Set.Main.Add(TestSupport.Picture("saving-a.png", 10, 10, Color.Red));
+            var first = UserSet.AddNewUserSet(db, db);
+            WallpapersDataset.ImageRow b;
+            WallpapersDataset.SetRow second;
+            var save = new Thread(db.ImmediateUpdate);
+            // The save writes the images, then the albums, then waits here for the set items.
+            lock (db.SetItems)
+            {
+                save.Start();
+                while (first.RowState != DataRowState.Unchanged)
+                    Thread.Sleep(1);
+                lock (db.Sets) { }
+                b = Set.Main.Add(TestSupport.Picture("saving-b.png", 10, 10, Color.Green));
+                second = UserSet.AddNewUserSet(db, db);
+            }
+            save.Join();
+            var c = Set.Main.Add(TestSupport.Picture("saving-c.png", 10, 10, Color.Blue));
+            var third = UserSet.AddNewUserSet(db, db);
+
+            Assert.Equal(3, new[] { a.id, b.id, c.id }.Distinct().Count());
+            Assert.Equal(3, new[] { first.id, second.id, third.id }.Distinct().Count());
+            db.ImmediateUpdate();
+            var again = new Database(livewall.GlobalValues.Globals.DatabasePath);
+            Assert.Equal(3, again.Images.Count);
+            Assert.Equal(3, again.Sets.Count);
         }
 
         [Fact]

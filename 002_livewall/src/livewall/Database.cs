@@ -121,7 +121,7 @@ namespace livewall
             this.updateMutex.ReleaseMutex();
 
             // The counters are cleared after the save, so the next Next*Id call asks the adapter
-            // again and counts from the rows now in the file.
+            // again and counts from the rows now in the file and in the data set.
             Database.id = -1;
             Database.setid = -1;
             Database.setitemid = -1;
@@ -266,7 +266,7 @@ namespace livewall
         public int NextImageId()
         {
             if (Database.id < 0)
-                Database.id = Convert.ToInt32(Database.adapterManager.ImageTableAdapter.NextID());
+                Database.id = Above(Images, Database.adapterManager.ImageTableAdapter.NextID());
             else Database.id++;
 
             // An image id is never 0. The set and set item counters have no such rule.
@@ -279,7 +279,7 @@ namespace livewall
         public int NextSetId()
         {
             if (Database.setid < 0)
-                Database.setid = Convert.ToInt32(Database.adapterManager.SetTableAdapter.NextID());
+                Database.setid = Above(Sets, Database.adapterManager.SetTableAdapter.NextID());
             else Database.setid++;
 
             return Database.setid;
@@ -288,10 +288,20 @@ namespace livewall
         public int NextSetItemId()
         {
             if (Database.setitemid < 0)
-                Database.setitemid = Convert.ToInt32(Database.adapterManager.SetItemTableAdapter.NextID());
+                Database.setitemid = Above(SetItems, Database.adapterManager.SetItemTableAdapter.NextID());
             else Database.setitemid++;
 
             return Database.setitemid;
+        }
+
+        /// <summary>
+        /// The file's next id, raised above every id the table holds: rows added while a save ran
+        /// are not in the file yet.
+        /// </summary>
+        static int Above(System.Data.DataTable table, object nextID)
+        {
+            var max = table.Compute("max(id)", "");
+            return Math.Max(Convert.ToInt32(nextID), max == DBNull.Value ? 0 : Convert.ToInt32(max) + 1);
         }
 
         #region Manage the evolution of the database
