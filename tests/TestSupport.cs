@@ -31,6 +31,7 @@ namespace Tests
         public static readonly string Temp = Path.Combine(Path.GetTempPath(), "livewall-tests-" + Process.GetCurrentProcess().Id);
 
         static bool registryMade;
+        static bool started;
 
         static TestSupport()
         {
@@ -57,6 +58,15 @@ namespace Tests
         public static Database Fresh()
         {
             MakeWindowsRegistry();
+            // Database's adapters are static, so a save the last test left running (closing the
+            // options window starts one) would write through the ones made here: it ends first.
+            if (started)
+            {
+                var worker = (System.ComponentModel.BackgroundWorker)typeof(Database).GetField("updateWorker", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Services.Get<Database>());
+                while (worker.IsBusy)
+                    System.Windows.Forms.Application.DoEvents();
+            }
+            started = true;
             string name = Guid.NewGuid().ToString("N");
             Globals.DatabasePath = Path.Combine(Temp, name + ".db");
             Globals.RegistryPath = "Software\\livewall-test\\" + name;
