@@ -127,7 +127,7 @@ namespace Tests
 
             string preview = Path.Combine(PreviewHelper.PreviewFolder, string.Format("{0:D7}.png", row.id));
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(preview));
-            db.WaitUpdateComplete();
+            TestSupport.WaitForSave(db);
             db.ImmediateUpdate();
             Assert.True(new Database(livewall.GlobalValues.Globals.DatabasePath).Images.All(r => r.thumb == null));
         }

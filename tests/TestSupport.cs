@@ -58,14 +58,9 @@ namespace Tests
         public static Database Fresh()
         {
             MakeWindowsRegistry();
-            // Database's adapters are static, so a save the last test left running (closing the
-            // options window starts one) would write through the ones made here: it ends first.
+            // A save the last test left running (closing the options window starts one) ends first.
             if (started)
-            {
-                var worker = (System.ComponentModel.BackgroundWorker)typeof(Database).GetField("updateWorker", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Services.Get<Database>());
-                while (worker.IsBusy)
-                    System.Windows.Forms.Application.DoEvents();
-            }
+                WaitForSave(Services.Get<Database>());
             started = true;
             string name = Guid.NewGuid().ToString("N");
             Globals.DatabasePath = Path.Combine(Temp, name + ".db");
@@ -77,6 +72,15 @@ namespace Tests
             Services.Get<livewall.Sets.SetGroups>().FastInit();
             livewall.Sets.Set.Current = livewall.Sets.Set.Main;
             return database;
+        }
+
+        // Database's adapters are static, so a save still running would write through the ones
+        // that a new Database puts in place. Update's worker may not have begun the save yet.
+        public static void WaitForSave(Database database)
+        {
+            var worker = (System.ComponentModel.BackgroundWorker)typeof(Database).GetField("updateWorker", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(database);
+            while (worker.IsBusy)
+                System.Windows.Forms.Application.DoEvents();
         }
 
         public static string Picture(string name, int width, int height, Color color)
