@@ -258,6 +258,25 @@ namespace Tests
         }
 
         [Fact]
+        public void AFolderAlbumPickedReopensOnAllWallpapers()
+        {
+            NewAlbum("Sea");
+            string path = TestSupport.Picture("folder-album.png", 20, 10, Color.Green);
+            Set.Main.Add(path);
+            Open(livewall.TabPage.tabWallpapers);
+            var tree = Get<TreeViewAdv>("treeView");
+            tree.SelectedNode = tree.Root.Children[1];
+            Handler("treeView_Click");
+            tree.SelectedNode = tree.Root.Children[1].Children.First(n => ((FolderSet)((Node)n.Tag).Tag).FolderPath == Path.GetDirectoryName(path));
+            Handler("treeView_Click");
+            Assert.IsType<FolderSet>(Set.Current);
+            form.Close();
+
+            Open(livewall.TabPage.tabWallpapers);
+            Assert.Same(Set.Main, Set.Current);
+        }
+
+        [Fact]
         public void LogonPageAppliesDefaultsAndCancels()
         {
             const string key = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Authentication\LogonUI\Background";

@@ -108,6 +108,9 @@ namespace livewall.Sets
         public FolderSet(IImagesDatabase imagesDB, string folderPath)
             : base(imagesDB)
         {
+            // A folder album has no row of its own: it takes the main set's -1, so the CurrentSet it
+            // stores is never an album's id and brings back "All wallpapers".
+            m_id = -1;
             FolderPath = folderPath;
             Name = System.IO.Path.GetFileName(folderPath.TrimEnd(System.IO.Path.DirectorySeparatorChar));
             if (Name == "")
