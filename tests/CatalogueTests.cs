@@ -85,6 +85,18 @@ namespace Tests
         }
 
         [Fact]
+        public void APictureAddedAfterTheCatalogueIsOpenedAgainIsSaved()
+        {
+            var a = Set.Main.Add(TestSupport.Picture("restart-a.png", 10, 10, Color.Red));
+            db.ImmediateUpdate();
+            // Opened again on the same file, as a restart does.
+            var again = new Database(livewall.GlobalValues.Globals.DatabasePath);
+            var b = new MainSet(again, again).Add(TestSupport.Picture("restart-b.png", 10, 10, Color.Blue));
+            again.ImmediateUpdate();
+            Assert.Equal(new[] { a.path, b.path }, new Database(livewall.GlobalValues.Globals.DatabasePath).Images.Select(r => r.path).ToArray());
+        }
+
+        [Fact]
         public void PicturesAndAlbumsAddedWhileASaveRunsKeepDistinctIds()
         {
             var a = Set.Main.Add(TestSupport.Picture("saving-a.png", 10, 10, Color.Red));

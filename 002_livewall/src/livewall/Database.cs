@@ -196,6 +196,7 @@ namespace livewall
                 if(r.GetName(i)=="info")
                     nfound=false;
             }
+            r.Close();
             var alters = "";
             if (nfound)
                 alters = "ALTER TABLE [images] ADD COLUMN [info] VARCHAR(1024)";
