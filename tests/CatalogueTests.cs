@@ -26,6 +26,8 @@ namespace Tests
             var a = Set.Main.Add(TestSupport.Picture("a.png", 40, 30, Color.Red));
             var b = Set.Main.Add(TestSupport.Picture("b.png", 40, 30, Color.Blue));
             Assert.Null(Set.Main.Add(a.path));
+            // Reading a picture's size and comment leaves its file closed.
+            Assert.DoesNotContain(b.path, TestSupport.OpenFiles());
             var group = new UserSetGroup(db, db);
             group.Init();
             foreach (var name in new[] { "one", "two", "three" })

@@ -118,6 +118,9 @@ namespace Tests
                 Assert.Equal(new Rectangle(420, 0, 1080, 1080), GraphicUtils.GetSrcSizeForDst(bmp, new Rectangle(0, 0, 500, 500)));
             using (var bmp = new Bitmap(1000, 2000))
                 Assert.Equal(new Rectangle(0, 500, 1000, 1000), GraphicUtils.GetSrcSizeForDst(bmp, new Rectangle(0, 0, 300, 300)));
+            // A 4:3 picture on a 2:1 screen keeps its full width and loses height.
+            using (var bmp = new Bitmap(1600, 1200))
+                Assert.Equal(new Rectangle(0, 200, 1600, 800), GraphicUtils.GetSrcSizeForDst(bmp, new Rectangle(0, 0, 800, 400)));
         }
 
         [Fact]

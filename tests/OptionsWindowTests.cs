@@ -122,13 +122,16 @@ namespace Tests
             File.Copy(TestSupport.Picture("s1.png", 20, 10, Color.Red), Path.Combine(dir, "one.png"));
             File.Copy(TestSupport.Picture("s2.png", 20, 10, Color.Red), Path.Combine(dir, "deep", "two.PNG"));
             File.WriteAllText(Path.Combine(dir, "notes.txt"), "no picture");
+            // Earlier tests left previews under the same ids.
+            if (Directory.Exists(PreviewHelper.PreviewFolder))
+                Directory.Delete(PreviewHelper.PreviewFolder, true);
             Directory.CreateDirectory(PreviewHelper.PreviewFolder);
             var album = NewAlbum("Album");
             Set.Current = album;
             values["CurrentSet"] = album.ID.ToString();
             Open(livewall.TabPage.tabWallpapers);
 
-            Call("AddFiles", (object)new[] { TestSupport.Picture("added.png", 20, 10, Color.Blue) });
+            Call("AddFiles", (object)new[] { TestSupport.Picture("added.png", 24, 20, Color.Blue) });
             Get<FolderBrowserDialog>("dirbrowse").SelectedPath = dir;
             answers.Enqueue(Click("OK"));
             Handler("ScanDirButtonClick");
@@ -143,6 +146,17 @@ namespace Tests
             for (int i = 0; i < 100 && !PreviewHelper.ExistsPreview(album.Get(0)); i++)
                 Thread.Sleep(50);
             Assert.True(PreviewHelper.ExistsPreview(album.Get(0)));
+            // A picture a little wider than tall fits whole into the box, with a margin each side.
+            using (var preview = new Bitmap(PreviewHelper.GetPreviewPath(album.Get(0))))
+            {
+                Assert.Equal(0, preview.GetPixel(2, 60).A);
+                Assert.Equal(Color.Blue.ToArgb(), preview.GetPixel(80, 60).ToArgb());
+            }
+            // What the generator reports from its own thread, before the logon list was ever
+            // shown and after the window closed.
+            Call("OnPreviewGenerated", null, new PreviewGenerator.PreviewEventArgs(album.Get(0)));
+            form.Close();
+            Call("OnPreviewGenerated", null, new PreviewGenerator.PreviewEventArgs(album.Get(0)));
         }
 
         [Fact]

@@ -125,6 +125,21 @@ namespace Tests
         [DllImport("libc")] static extern int fflush(IntPtr stream);
         [DllImport("libc")] static extern int open(string path, int flags, int mode);
         [DllImport("libc")] static extern int close(int fd);
+        [DllImport("libc")] static extern int readlink(string path, byte[] buf, int size);
+
+        // The files this process holds open.
+        public static List<string> OpenFiles()
+        {
+            var files = new List<string>();
+            var buf = new byte[4096];
+            foreach (var fd in Directory.GetFiles("/proc/self/fd"))
+            {
+                int n = readlink(fd, buf, buf.Length);
+                if (n > 0)
+                    files.Add(System.Text.Encoding.UTF8.GetString(buf, 0, n));
+            }
+            return files;
+        }
 
         // What native code (the Windows stand-ins) prints while the action runs.
         public static string NativeOutput(Action action)

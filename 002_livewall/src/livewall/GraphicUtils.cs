@@ -10,14 +10,14 @@ namespace livewall
 	{
 		public static Bitmap AdjustBrightness(Bitmap Image, int Value)
 		{
-			// Offset added to each channel in 0..1 colour space, so 51 brightens by about 51 of
-			// 255 and negative values darken.
+			// Offset added to each colour channel in 0..1 colour space, so 51 brightens by about 51
+			// of 255 and negative values darken; alpha is left as it is.
 			float FinalValue = (float)Value / 255.0f;
 			Bitmap TempBitmap = new Bitmap(Image.Width, Image.Height);
 			Graphics NewGraphics = Graphics.FromImage(TempBitmap);
 			float[][] FloatColorMatrix = { new float[]{1, 0, 0, 0, 0 }, new float[]{0, 1, 0, 0, 0},
 		                                    new float[]{0, 0, 1, 0, 0}, new float[]{0, 0, 0, 1, 0},
-		                                    new float[]{FinalValue, FinalValue, FinalValue, 1, 1}
+		                                    new float[]{FinalValue, FinalValue, FinalValue, 0, 1}
 		                                  };
 			ColorMatrix NewColorMatrix = new ColorMatrix(FloatColorMatrix);
 			ImageAttributes Attributes = new ImageAttributes();
@@ -76,10 +76,11 @@ namespace livewall
 		    double h = image.Height;
 		 
 		    double a = (angle * Math.PI) / 180.0d;
-		    // Negative angles are shifted up by full turns so the quadrant tests below can match
+		    // Angles are shifted by full turns into 0..2*PI so the quadrant tests below can match
 		    // them.
 		    double a_ = a;
 		    while (a_ < 0) { a_ += 2 * Math.PI; };
+		    while (a_ >= 2 * Math.PI) { a_ -= 2 * Math.PI; };
 		 
 		    double a_w, b_w, a_h, b_h;
 		    // In the first and third quadrants the width projects through cos and sin of the
@@ -147,9 +148,9 @@ namespace livewall
 		{
 			Rectangle srcRect = new Rectangle(0, 0, original.Width, original.Height);
 			float srcAspect = (float)dstRect.Width / (float)dstRect.Height;
-			// A landscape source keeps its full height and loses width equally on both sides. For
-			// 1920x1080 and a square target: width 1080, X 420.
-			if (original.Width > original.Height)
+			// A source wider than the target keeps its full height and loses width equally on both
+			// sides. For 1920x1080 and a square target: width 1080, X 420.
+			if ((float)original.Width / (float)original.Height > srcAspect)
 			{
 				srcRect.Width = (int)((float)original.Height * srcAspect);
 				srcRect.X = (int)((original.Width - srcRect.Width) / 2.0f);
@@ -169,9 +170,9 @@ namespace livewall
 			int NewHeigth = height;
 			int xPos = 0;
 			int yPos = 0;
-			// Landscape fits the width and centres vertically; square or portrait fits the height.
-			// For 1600x900 into 160x120: height 90, yPos 15.
-			if (ratio > 1)
+			// A picture wider than the box fits the width and centres vertically; else it fits the
+			// height. For 1600x900 into 160x120: height 90, yPos 15.
+			if (ratio > (float)width / (float)height)
 			{
 				NewHeigth = (int)Math.Floor(NewWidth / ratio);
 				yPos = (height - NewHeigth) / 2;

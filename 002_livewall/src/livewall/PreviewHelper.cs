@@ -86,6 +86,7 @@ namespace livewall
                 result.info = GetInfo(img);
                 // If loading fails, info stays null and size stays 0x0.
                 result.size = img.Size;
+                img.Dispose();
             }
 
             return result;
@@ -95,7 +96,8 @@ namespace livewall
         {
             try
             {
-            FileStream fstr = new FileStream(path, FileMode.Open, FileAccess.Read);
+            // The file is read into memory and closed at once, so it is not held open.
+            MemoryStream fstr = new MemoryStream(File.ReadAllBytes(path));
             // Passing false for validateImageData skips the full decode, which keeps the load
             // quick. GDI+ needs the stream to stay open while the image is in use.
             Image img = Image.FromStream(fstr, true, false);
@@ -231,17 +233,17 @@ namespace livewall
             int h = height;
             int x = 0, y = 0;
 
-            if (aspect > 1)
+            if (aspect > (float)width / (float)height)
             {
-                // A landscape image fills the width. For example, 1920x1080 into 160x120 gives
-                // aspect 1.78, h = 90 and y = 15.
+                // An image wider than the box fills the width. For example, 1920x1080 into
+                // 160x120 gives aspect 1.78, h = 90 and y = 15.
                 h = (int)Math.Floor((float)w / aspect);
                 y = (height - h) / 2;
             }
             else
             {
-                // A portrait or square image fills the height. A square image into 160x120 gives w
-                // = 120 and x = 20.
+                // Any other image fills the height. A square image into 160x120 gives w = 120 and
+                // x = 20.
                 w = (int)Math.Floor((float)h * aspect);
                 x = (width - w) / 2;
             }
@@ -273,6 +275,7 @@ namespace livewall
             var p = row["path"].ToString();
             Image thumb = GetFilePreview(p, 160, 120);
             PutThumb(row, thumb);            
+            thumb.Dispose();
         }
 
         public static void DeletePreview(DataRow row)
