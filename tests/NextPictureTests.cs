@@ -44,18 +44,26 @@ namespace Tests
             values["CurrentWallpaper"] = "";
             var random = Services.Get<IRandomImage>();
             Assert.Equal(new[] { paths[0], paths[1], paths[2], paths[0] }, Enumerable.Range(0, 4).Select(i => random.GetNextWallpaper(false)).ToArray());
+            // A stored picture that the catalogue does not hold starts the walk at the first one.
+            values["CurrentWallpaper"] = Path.Combine(TestSupport.Temp, "elsewhere.png");
+            Assert.Equal(paths[0], random.GetNextWallpaper(false));
+            // An album of one picture shows it every time.
+            Album(paths[1]);
+            Assert.Equal(new[] { paths[1], paths[1] }, Enumerable.Range(0, 2).Select(i => random.GetNextWallpaper(false)).ToArray());
         }
 
         [Fact]
         public void MissingFilesOrAnEmptyAlbumGiveNothing()
         {
             var random = Services.Get<IRandomImage>();
-            Album();
+            Assert.Null(Album().GetNext(""));
             Assert.Equal("", random.GetNextWallpaper(false));
             Album(Path.Combine(TestSupport.Temp, "gone1.png"), Path.Combine(TestSupport.Temp, "gone2.png"));
             values["NextWallpaper"] = "1";
             values["CurrentWallpaper"] = "";
             Assert.Equal("", random.GetNextWallpaper(false));
+            // None of them is as wide as the desktop.
+            Assert.Equal("", random.GetNextWallpaper(true));
             values["NextWallpaper"] = "0";
             Assert.Equal("", random.GetNextWallpaper(false));
         }
@@ -64,14 +72,14 @@ namespace Tests
         public void RecentListKeepsTheNewestHundred()
         {
             var random = new RandomImage(string.Join(",", Enumerable.Range(1, 120)), values);
-            Assert.Equal("3,2,1", new RandomImage("1,2,x,3", values).GetRecentList());
+            Assert.Equal("1,2,3", new RandomImage("1,2,x,3", values).GetRecentList());
             Set.Current = Set.Main;
             Set.Main.Add(TestSupport.Picture("recent.png", 8, 8, Color.Red));
             values["NextWallpaper"] = "0";
             random.GetNextWallpaper(false);
             var list = random.GetRecentList().Split(',');
             Assert.Equal(100, list.Length);
-            Assert.Equal("120", list[1]);
+            Assert.Equal("1", list[1]);
         }
     }
 }

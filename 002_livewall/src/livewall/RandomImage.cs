@@ -43,8 +43,8 @@ namespace livewall
         }
 
         /// <summary>
-        /// Each id is inserted at the front, so "5,7,9" loads as [9,7,5]; parts that fail to parse
-        /// are skipped.
+        /// Ids keep the order of the list GetRecentList made, so "9,7,5" loads as [9,7,5]; parts
+        /// that fail to parse are skipped.
         /// </summary>
         private void FillRecentImages(string recentList)
         {
@@ -58,7 +58,7 @@ namespace livewall
             {
                 try
                 {
-                    recentImages.Insert(0,Convert.ToInt32(image_id));
+                    recentImages.Add(Convert.ToInt32(image_id));
                 }
                 catch
                 {
@@ -170,7 +170,7 @@ namespace livewall
 
             WallpapersDataset.ImageRow nextRow = null;
             // The starting path is remembered so that a walk which comes back to it stops instead
-            // of looping; the stored path is then cleared to "".
+            // of looping; the stored path is then kept if its file exists, else cleared to "".
             string cwall = currentWallpaper;
             do
             {
@@ -179,11 +179,15 @@ namespace livewall
                     nextRow = showWallpapers.GetNext(currentWallpaper);
                 else
                     nextRow = showWallpapers.Get(0); 
+                // A set with no images (no wide one, say) has nothing to show.
+                if (nextRow == null)
+                    return "";
                 currentWallpaper = nextRow.path;
 
                 if (currentWallpaper == cwall)
                 {
-                    currentWallpaper = ""; 
+                    if (!System.IO.File.Exists(cwall))
+                        currentWallpaper = ""; 
                     break;
                 }
                 // With no stored path, the first image is where the walk would come back to.

@@ -133,6 +133,9 @@ namespace livewall.Sets
 
         public override WallpapersDataset.ImageRow GetNext(string path)
         {
+            // An empty album has no next image.
+            if (SetItemsView.Count == 0)
+                return null;
             int i = this.viewPath.Find(path);
             WallpapersDataset.ImageRow image = null;
             if (i >= 0)
