@@ -99,6 +99,23 @@ namespace Tests
         }
 
         [Fact]
+        public void AFailedSaveIsReportedAndTheNextSaveWritesItsRows()
+        {
+            var a = Set.Main.Add(TestSupport.Picture("unsaved.png", 10, 10, Color.Red));
+            // The catalogue file is gone: the empty one the save opens has no tables.
+            File.Delete(livewall.GlobalValues.Globals.DatabasePath);
+            Assert.ThrowsAny<System.Data.Common.DbException>(() => db.ImmediateUpdate());
+            var wait = new Thread(db.WaitUpdateComplete) { IsBackground = true };
+            wait.Start();
+            Assert.True(wait.Join(5000));
+
+            File.Delete(livewall.GlobalValues.Globals.DatabasePath);
+            new Database(livewall.GlobalValues.Globals.DatabasePath);
+            db.ImmediateUpdate();
+            Assert.Equal(new[] { a.path }, new Database(livewall.GlobalValues.Globals.DatabasePath).Images.Select(r => r.path).ToArray());
+        }
+
+        [Fact]
         public void PicturesAndAlbumsAddedWhileASaveRunsKeepDistinctIds()
         {
             var a = Set.Main.Add(TestSupport.Picture("saving-a.png", 10, 10, Color.Red));

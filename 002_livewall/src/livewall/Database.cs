@@ -92,33 +92,30 @@ namespace livewall
         public void ImmediateUpdate()
         {
             // Held for all three table writes, so WaitUpdateComplete blocks until the whole save
-            // ends.
+            // ends. A write that fails ends the save with its error; its rows stay changed, so
+            // the next save writes them again.
             this.updateMutex.WaitOne();
-            
-            lock (Images)
+            try
             {
-                try
+                lock (Images)
                 {
                     adapterManager.ImageTableAdapter.Update(Images);
                 }
-                catch { }
-            }
 
-            lock (Sets)
-            {
-                adapterManager.SetTableAdapter.Update(Sets);
-            }
+                lock (Sets)
+                {
+                    adapterManager.SetTableAdapter.Update(Sets);
+                }
 
-            lock (SetItems)
-            {
-                try
+                lock (SetItems)
                 {
                     adapterManager.SetItemTableAdapter.Update(SetItems);
                 }
-                catch { }
             }
-
-            this.updateMutex.ReleaseMutex();
+            finally
+            {
+                this.updateMutex.ReleaseMutex();
+            }
 
             // The counters are cleared after the save, so the next Next*Id call asks the adapter
             // again and counts from the rows now in the file and in the data set.
@@ -382,11 +379,11 @@ namespace livewall
                                 fs.Close();
                                 fs.Dispose();
                             }
-                            catch(Exception){ }
+                            catch(Exception){ continue; }
                         }
                     }
-                    // The blob is cleared on every row. The final Update writes these cleared
-                    // columns back.
+                    // The blob is cleared on every row whose preview file is there. The final
+                    // Update writes these cleared columns back.
                     row["thumb"] = DBNull.Value;
 
                     (sender as BackgroundWorker).ReportProgress((int)(100*i/(float)database.Images.Count));
