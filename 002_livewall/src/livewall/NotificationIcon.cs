@@ -192,7 +192,10 @@ namespace livewall
 
             object firstRunValue = reg.GetValue("firstRun");
             if (firstRunValue == null)
+            {
+                reg.Close();
                 return false;
+            }
 
             string first_run = firstRunValue.ToString();
             // Only the exact string "true" counts, and it is overwritten with "false" so the next
@@ -276,6 +279,7 @@ namespace livewall
                 Application.Exit();
             }
 
+            mutex = null;
             try
             {
                 mutex = NamedSignal.OpenExisting(_showMutex);
@@ -346,6 +350,8 @@ namespace livewall
                     {
                         MessageBox.Show(String.Join(" ",args));
                         Application.ExitThread();
+                        // No message loop runs yet, so the program ends here.
+                        return;
                     }
 
 

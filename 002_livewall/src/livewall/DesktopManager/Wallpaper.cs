@@ -96,6 +96,7 @@ namespace livewall.DesktopManager
                     break;
 
             }
+            key.Close();
            
             // UPDATEINIFILE saves the setting to the user profile, and SENDWININICHANGE tells
             // other windows about the change. The combined flags are 3.
