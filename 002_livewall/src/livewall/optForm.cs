@@ -132,14 +132,18 @@ namespace livewall
         {
             var frame = new PhotoFrame("settings", 0, Properties.Resources.settings_logon_320, null, new Rectangle(26, 22, 318, 202), false, false);
             frame.SimpleResize = true;
+            var old = pictureBoxPreview.Image;
             pictureBoxPreview.Image = frame.FramePhoto(_logonFilename);
+            if (old != null) old.Dispose();
         }
 
         private void DrawPreview(Bitmap image)
         {
             var frame = new PhotoFrame("settings", 0, Properties.Resources.settings_logon_320, null, new Rectangle(26, 22, 318, 202), false, false);
             frame.SimpleResize = true;
+            var old = pictureBoxPreview.Image;
             pictureBoxPreview.Image = frame.FrameBitmap(image);
+            if (old != null) old.Dispose();
         }
 
 		private PreviewGenerator previewGenerator = new PreviewGenerator();
@@ -809,6 +813,7 @@ namespace livewall
 			// pressed.
 			Globals.AutoRun = autorunBox.Checked;
 			Globals.ListShadow = transparentIcons.Checked;
+			previewGenerator.Cancel();
 			database.Update();
 			listView.VirtualListSize = 0;
 			itemCache = null;
@@ -1278,6 +1283,8 @@ namespace livewall
 				}
 				e.Context.Graphics.FillRectangle(b1, paintRect);
 				e.Context.Graphics.FillRectangle(b2, rectShadow);
+				b1.Dispose();
+				b2.Dispose();
 			}
 		}
 
@@ -1429,10 +1436,12 @@ namespace livewall
 
 		private void splitContainer_Layout(object sender, LayoutEventArgs e)
 		{
-			// Reapplies the stored tree width on every layout pass of the split container.
+			// Applies the stored tree width on the first layout pass of the split container only,
+			// so a width the user drags to stays.
 			if (values.ValueExists("TreeWidth"))
 			{
 				int divPos = Convert.ToInt32(values["TreeWidth"]);
+				splitContainer.Layout -= splitContainer_Layout;
 				splitContainer.SplitterDistance = divPos;
 			}
 		}
@@ -1583,7 +1592,11 @@ namespace livewall
                         }
                     }
                 }
-                catch (Exception) { wallCount = wallCount; }
+                catch (Exception ex)
+                {
+                    wallCount = wallCount;
+                    MessageBox.Show(ex.Message, Properties.Resources.errorOccured + Globals.AppName);
+                }
 				listView.EndUpdate();
 				UpdateItemCache();
 				if (groups.FolderGroup.Modified)
