@@ -62,8 +62,9 @@ namespace livewall
 		  g.DrawImage(original, new Rectangle(0, 0, original.Width, original.Height), 
 		     0, 0, original.Width, original.Height, GraphicsUnit.Pixel, attributes);
 		
-		  //dispose the Graphics object
+		  //dispose the Graphics object and the attributes
 		  g.Dispose();
+		  attributes.Dispose();
 		  return newBitmap;
 		}
 		
@@ -137,6 +138,7 @@ namespace livewall
 		        g.InterpolationMode = InterpolationMode.HighQualityBicubic;
 		        Brush brush = new SolidBrush(Color.Transparent);
 		        g.FillRectangle(brush, new Rectangle(0, 0, result.Width, result.Height));
+		        brush.Dispose();
 		        // The three points are where the source's upper-left, upper-right and lower-left
 		        // corners land; each branch above picks them for its quadrant of the angle.
 		        g.DrawImage(image, points);
@@ -187,6 +189,7 @@ namespace livewall
 			Graphics g = Graphics.FromImage(bmp);
 			Brush brush = new SolidBrush(Color.Transparent);
 			g.FillRectangle(brush, new RectangleF(0, 0, width, height));
+			brush.Dispose();
 			g.DrawImage(temp, xPos, yPos, temp.Width, temp.Height);
 			g.Dispose();
 			// The caller's image is disposed here and must not be used after this call.

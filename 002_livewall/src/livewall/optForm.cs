@@ -1677,7 +1677,7 @@ namespace livewall
 			// A new-window link to an image under /wallpapers/ with a listed extension is
 			// cancelled and downloaded into the catalogue instead of opening a window.
 			if ((e.Url.LocalPath.StartsWith("/wallpapers/") &
-				(Globals.extensions.IndexOf(Path.GetExtension(e.Url.LocalPath)) >= 0)))
+				(Globals.extensions.IndexOf(Path.GetExtension(e.Url.LocalPath).ToLower()) >= 0)))
 			{
 				e.Cancel = true;
 				FetchNewWallpaper(e.Url);
