@@ -94,11 +94,12 @@ namespace logonmod {
 
             if (OS() == "XP") {
 
-                using (var key = Registry.CurrentUser.OpenSubKey(@"Control Panel\Desktop",
+                // The XP logon screen shows the wallpaper of the default profile, not the user's.
+                using (var key = Registry.Users.OpenSubKey(@".DEFAULT\Control Panel\Desktop",
                          RegistryKeyPermissionCheck.ReadWriteSubTree,
                          System.Security.AccessControl.RegistryRights.FullControl)) {
-                    // Only the registry value is written, so the wallpaper may not change until
-                    // the desktop reloads it.
+                    // Only the registry value is written, so the logon screen shows it from the
+                    // next logon.
                     key.SetValue("Wallpaper", filename);
                 }
             } else if (OS() == "VISTA") {
