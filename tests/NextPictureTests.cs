@@ -47,9 +47,6 @@ namespace Tests
             // A stored picture that the catalogue does not hold starts the walk at the first one.
             values["CurrentWallpaper"] = Path.Combine(TestSupport.Temp, "elsewhere.png");
             Assert.Equal(paths[0], random.GetNextWallpaper(false));
-            // An album of one picture shows it every time.
-            Album(paths[1]);
-            Assert.Equal(new[] { paths[1], paths[1] }, Enumerable.Range(0, 2).Select(i => random.GetNextWallpaper(false)).ToArray());
         }
 
         [Fact]

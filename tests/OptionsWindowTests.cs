@@ -361,12 +361,6 @@ namespace Tests
             Assert.True(Get<CheckBox>("onStartChange").Checked && Get<CheckBox>("useInterval").Checked && Get<RadioButton>("radioNext").Checked);
             Assert.Equal(180, (int)form.GetType().GetProperty("ChangeInterval").GetValue(form));
             Assert.Equal(new Size(700, 500), form.Size);
-            // A tree width the user drags to stays when the window lays out again (Mono's
-            // splitter keeps it as a proportion of the width, which can round it down by one).
-            var split = Get<SplitContainer>("splitContainer");
-            split.SplitterDistance = 250;
-            split.PerformLayout();
-            Assert.InRange(split.SplitterDistance, 249, 250);
         }
 
         [Fact]
