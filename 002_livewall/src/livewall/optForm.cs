@@ -211,15 +211,18 @@ namespace livewall
 			// the finished preview on the next refresh.
 			// A cache is null until its list is shown and after the window closes. The logon cache
 			// keeps the size of its list when its tab was shown, so a picture added since lies past it.
+			// Each cache is read once, so that closing on the UI thread between the check and the
+			// write cannot hand the write a null array.
+			ListViewItem[] cache = itemCache, cacheLogons = itemCacheLogons;
 			int pos = Set.Current.IndexOf((WallpapersDataset.ImageRow)e.Row);
-			if (pos >= 0 && itemCache != null)
+			if (pos >= 0 && cache != null)
 			{
-				itemCache[pos] = null;
+				cache[pos] = null;
 			}
 			pos = logons.IndexOf((WallpapersDataset.ImageRow)e.Row);
-			if (pos >= 0 && itemCacheLogons != null && pos < itemCacheLogons.Length)
+			if (pos >= 0 && cacheLogons != null && pos < cacheLogons.Length)
 			{
-				itemCacheLogons[pos] = null;
+				cacheLogons[pos] = null;
 			}
 			// The event can arrive on another thread. The refresh is marshalled to the UI thread
 			// with BeginInvoke, which does not wait for it.
