@@ -223,7 +223,7 @@ namespace livewall
             // A left click starts this 200 ms timer. If DoubleClick fires within that window the
             // tick changes the wallpaper, otherwise it shows the notifier. The flag is reset on
             // every tick.
-            clickTimer.Tick += (EventHandler)((object sender, EventArgs eArgs) =>
+            clickTimer.Tick += (object sender, EventArgs eArgs) =>
                 {
                     clickTimer.Stop();
                     if (isDoubleClick)
@@ -232,7 +232,7 @@ namespace livewall
                         notifier.Show("", "", 100, 10000, 200);
                     isDoubleClick = false;
                     
-                }) ;
+                };
             clickTimer.Interval = 200;
 
             changeTimer = new System.Windows.Forms.Timer();

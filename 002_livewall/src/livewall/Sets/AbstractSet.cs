@@ -235,7 +235,7 @@ namespace livewall.Sets
                 Set.Current = set;
                 Services.Get<IValues>()["CurrentSet"] = set.ID.ToString();
                 System.Windows.Forms.MenuItem item = sender as System.Windows.Forms.MenuItem;
-                System.Windows.Forms.Menu p = item.Parent as System.Windows.Forms.Menu;
+                System.Windows.Forms.Menu p = item.Parent;
                 // Clearing every sibling first leaves only the clicked item checked.
                 foreach (System.Windows.Forms.MenuItem mi in p.MenuItems)
                 {

@@ -96,7 +96,7 @@ namespace livewall.Sets
         {
             // An image already in this album is ignored, so each image appears at most once per
             // album.
-            if (SetItemsView.Find((long)image.id) >= 0)
+            if (SetItemsView.Find(image.id) >= 0)
             {
                 return;
             }
@@ -120,7 +120,7 @@ namespace livewall.Sets
 
         public override bool Delete(WallpapersDataset.ImageRow image)
         {
-            int index = SetItemsView.Find((long)image.id);
+            int index = SetItemsView.Find(image.id);
             if (index >= 0)
             {
                 // The CurrentRows filter drops the deleted row from the view, which shifts later
