@@ -358,7 +358,6 @@ namespace livewall
                 if(!Directory.Exists(previews_folder))
                     Directory.CreateDirectory(previews_folder);
             
-                var progress = (progressForm)e.Argument;
                 // Progress is 100*i/n, so 4 rows report 0, 25, 50 and 75.
                 for (int i = 0; i < database.Images.Rows.Count; i++)
                 {

@@ -556,8 +556,6 @@ namespace livewall
         /// </summary>
         private void menuAboutClick(object sender, EventArgs e)
         {
-            Version version = Assembly.GetExecutingAssembly().GetName().Version;
-            string version_str = String.Format( "{0}.{1}", version.Major, version.Minor );
             AboutBox ab = new AboutBox();
             ab.ShowDialog();
         }

@@ -104,7 +104,7 @@ namespace livewall
 
             return img;
             }
-            catch(Exception ex)
+            catch(Exception)
             {
                 return null;
             }
@@ -130,15 +130,13 @@ namespace livewall
 
             try
             {
-                int[] ids = img.PropertyIdList;
-                var itms = img.PropertyItems;
                 // This reads the EXIF UserComment tag. If the tag is absent, GetPropertyItem
                 // throws and the result stays empty.
                 PropertyItem pi = img.GetPropertyItem(0x9286);
 
                 result = Encoding.GetEncoding("windows-1251").GetString(pi.Value);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }
@@ -286,7 +284,7 @@ namespace livewall
             {
                 File.Delete(path);
             }
-            catch (Exception ex)
+            catch (Exception)
             { }
         }
     }

@@ -1676,7 +1676,6 @@ namespace livewall
 
 		private void browser_StartNewWindow(object sender, ExtendedWebBrowser2.BrowserExtendedNavigatingEventArgs e)
 		{
-            var path = Path.GetExtension(e.Url.LocalPath);
 			// A new-window link to an image under /wallpapers/ with a listed extension is
 			// cancelled and downloaded into the catalogue instead of opening a window.
 			if ((e.Url.LocalPath.StartsWith("/wallpapers/") &
