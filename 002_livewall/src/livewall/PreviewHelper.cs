@@ -97,10 +97,10 @@ namespace livewall
             try
             {
             // The file is read into memory and closed at once, so it is not held open.
-            MemoryStream fstr = new MemoryStream(File.ReadAllBytes(path));
+            MemoryStream stream = new MemoryStream(File.ReadAllBytes(path));
             // Passing false for validateImageData skips the full decode, which keeps the load
             // quick. GDI+ needs the stream to stay open while the image is in use.
-            Image img = Image.FromStream(fstr, true, false);
+            Image img = Image.FromStream(stream, true, false);
 
             return img;
             }
